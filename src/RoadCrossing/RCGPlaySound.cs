@@ -1,0 +1,51 @@
+using UnityEngine;
+
+namespace RoadCrossing
+{
+	public class RCGPlaySound: MonoBehaviour
+	{
+	
+		public AudioClip[] audioList;
+		public string audioSourceTag = "GameController";
+		public bool playOnStart = true;
+	
+		void  Start ()
+		{
+			if(playOnStart)
+			{
+				PlaySound ();
+			}
+				
+		}
+
+	
+		void  PlaySound ()
+		{
+			// Plays nothing with an empty tag or an empty clip list. The tagged object must exist
+			// and carry an AudioSource.
+			if (audioSourceTag != string.Empty && audioList.Length > 0) {
+				 
+				// With 4 clips and Random.value 0.6, the index is floor(2.4) = 2.
+				GameObject
+					.FindGameObjectWithTag (audioSourceTag)
+					.GetComponent<AudioSource> ().PlayOneShot (audioList [(Mathf.FloorToInt (Random.value * audioList.Length))]);
+			}
+
+		}
+	
+		/// <summary>
+		/// soundIndex must lie in 0 to audioList.Length - 1.
+		/// </summary>
+		void  PlaySound ( int soundIndex )
+		{
+			if (audioSourceTag != string.Empty && audioList.Length > 0) {
+				GameObject
+					.FindGameObjectWithTag (audioSourceTag)
+					.GetComponent<AudioSource> ().PlayOneShot (audioList [soundIndex]);
+			}
+		}
+	
+	
+	}
+	
+}
