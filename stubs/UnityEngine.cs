@@ -360,7 +360,7 @@ namespace UnityEngine
 			if (Input.mouseDown && Camera.main && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, float.PositiveInfinity))
 				hit.collider.gameObject.Broadcast("OnMouseDown");
 			foreach (var behaviour in Behaviours(true))
-				if (behaviour.gameObject.activeInHierarchy) behaviour.Call("Update");
+				if (behaviour.started && behaviour.gameObject.activeInHierarchy) behaviour.Call("Update");
 			foreach (var behaviour in Behaviours(false)) behaviour.RunRoutines();
 			GUI.labels.Clear();
 			foreach (var behaviour in Behaviours(true)) behaviour.Call("OnGUI");
