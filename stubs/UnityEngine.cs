@@ -96,6 +96,12 @@ namespace UnityEngine
 			return received;
 		}
 
+		// The components of type T in the scene, on active objects only or on all.
+		internal static List<T> Components<T>(bool activeOnly)
+		{
+			return all.Where(g => !activeOnly || g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
+		}
+
 		public static GameObject Find(string name) { return all.FirstOrDefault(g => g.activeInHierarchy && g.name == name); }
 		public static GameObject FindGameObjectWithTag(string tag) { return all.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag); }
 
@@ -378,15 +384,12 @@ namespace UnityEngine
 			Input.touches = new Touch[0];
 		}
 
-		static List<MonoBehaviour> Behaviours(bool activeOnly)
-		{
-			return GameObject.all.Where(g => !activeOnly || g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-		}
+		static List<MonoBehaviour> Behaviours(bool activeOnly) { return GameObject.Components<MonoBehaviour>(activeOnly); }
 
 		// OnTriggerEnter on both sides when two boxes, one of them a trigger, begin to overlap.
 		static void Triggers()
 		{
-			var boxes = GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<BoxCollider>()).ToList();
+			var boxes = GameObject.Components<BoxCollider>(true);
 			var now = new HashSet<(BoxCollider, BoxCollider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)

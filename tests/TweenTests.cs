@@ -5,48 +5,32 @@ public class TweenTests : HostTest
 {
 	static Transform Strip(string name, float x)
 	{
-		var strip = Round.Make(name).transform;
+		var strip = (GameObject.Find(name) ?? Round.Make(name)).transform;
 		strip.position = new Vector3(x, 0, 0);
 		return strip;
+	}
+
+	// The three strips put at the given x, the arrows tapped, and where the strips stand once the moves are over.
+	static (float, float, float) Page(float trucks, float levels, float small, params string[] arrows)
+	{
+		var strips = new[] { Strip("Trucks", trucks), Strip("LevelsParent", levels), Strip("Levels", small) };
+		foreach (var arrow in arrows) Tap<OnBtnClick>(arrow);
+		Host.Frames(5, 0.1f);
+		return (strips[0].position.x, strips[1].position.x, strips[2].position.x);
 	}
 
 	[Fact]
 	public void EachArrowMovesItsStripOneStopAndEndsExactlyOnIt()
 	{
-		var trucks = Strip("Trucks", -20);
-		var levels = Strip("LevelsParent", -60);
-		var small = Strip("Levels", -12.5f);
-		Tap<OnBtnClick>("ArrowRight");
-		Tap<OnBtnClick>("ArrowR");
-		Tap<OnBtnClick>("Rarrow");
-		Host.Frames(5, 0.1f);
-		Assert.Equal((-40f, -80f, -22.5f), (trucks.position.x, levels.position.x, small.position.x));
-		Tap<OnBtnClick>("ArrowLeft");
-		Tap<OnBtnClick>("ArrowL");
-		Tap<OnBtnClick>("Larrow");
-		Host.Frames(5, 0.1f);
-		Assert.Equal((-20f, -60f, -12.5f), (trucks.position.x, levels.position.x, small.position.x));
+		Assert.Equal((-40f, -80f, -22.5f), Page(-20, -60, -12.5f, "ArrowRight", "ArrowR", "Rarrow"));
+		Assert.Equal((-20f, -60f, -12.5f), Page(-40, -80, -22.5f, "ArrowLeft", "ArrowL", "Larrow"));
 	}
 
 	[Fact]
 	public void TapsAtTheEndsOfEachStripDoNothing()
 	{
-		var trucks = Strip("Trucks", 0);
-		var levels = Strip("LevelsParent", -120);
-		var small = Strip("Levels", -42.5f);
-		Tap<OnBtnClick>("ArrowLeft");
-		Tap<OnBtnClick>("ArrowR");
-		Tap<OnBtnClick>("Rarrow");
-		Host.Frames(5, 0.1f);
-		Assert.Equal((0f, -120f, -42.5f), (trucks.position.x, levels.position.x, small.position.x));
-		trucks.position = new Vector3(-100, 0, 0);
-		levels.position = new Vector3(0, 0, 0);
-		small.position = new Vector3(0, 0, 0);
-		Tap<OnBtnClick>("ArrowRight");
-		Tap<OnBtnClick>("ArrowL");
-		Tap<OnBtnClick>("Larrow");
-		Host.Frames(5, 0.1f);
-		Assert.Equal((-100f, 0f, 0f), (trucks.position.x, levels.position.x, small.position.x));
+		Assert.Equal((0f, -120f, -42.5f), Page(0, -120, -42.5f, "ArrowLeft", "ArrowR", "Rarrow"));
+		Assert.Equal((-100f, 0f, 0f), Page(-100, 0, 0, "ArrowRight", "ArrowL", "Larrow"));
 	}
 
 	[Fact]
