@@ -63,6 +63,7 @@ namespace UnityEngine
 		public const float Deg2Rad = PI / 180f;
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Math.Max(0, Math.Min(1, t)); }
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
+		public static int Min(int a, int b) { return Math.Min(a, b); }
 		public static float Round(float f) { return (float)Math.Round(f); }
 	}
 
@@ -70,6 +71,7 @@ namespace UnityEngine
 	{
 		static System.Random generator = new System.Random();
 		public static void InitState(int seed) { generator = new System.Random(seed); }
+		// As in Unity, 1 is in its range: a draw within 2^-25 of 1 rounds to 1f.
 		public static float value { get { return (float)generator.NextDouble(); } }
 		// The int overload leaves out its maximum.
 		public static int Range(int min, int max) { return max > min ? generator.Next(min, max) : min; }

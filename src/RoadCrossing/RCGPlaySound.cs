@@ -25,10 +25,10 @@ namespace RoadCrossing
 			// and carry an AudioSource.
 			if (audioSourceTag != string.Empty && audioList.Length > 0) {
 				 
-				// With 4 clips and Random.value 0.6, the index is floor(2.4) = 2.
+				// With 4 clips and Random.value 0.6, the index is floor(2.4) = 2; Random.value 1 plays the last clip.
 				GameObject
 					.FindGameObjectWithTag (audioSourceTag)
-					.GetComponent<AudioSource> ().PlayOneShot (audioList [(Mathf.FloorToInt (Random.value * audioList.Length))]);
+					.GetComponent<AudioSource> ().PlayOneShot (audioList [Mathf.Min (Mathf.FloorToInt (Random.value * audioList.Length), audioList.Length - 1)]);
 			}
 
 		}
