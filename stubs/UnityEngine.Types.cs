@@ -71,7 +71,6 @@ namespace UnityEngine
 	{
 		static System.Random generator = new System.Random();
 		public static void InitState(int seed) { generator = new System.Random(seed); }
-		// As in Unity, 1 is in its range: a draw within 2^-25 of 1 rounds to 1f.
 		public static float value { get { return (float)generator.NextDouble(); } }
 		// The int overload leaves out its maximum.
 		public static int Range(int min, int max) { return max > min ? generator.Next(min, max) : min; }

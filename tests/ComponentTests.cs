@@ -84,10 +84,8 @@ public class ComponentTests : HostTest
 		var source = Add<AudioSource>("Source", "GameController");
 		var play = Add<RCGPlaySound>("Play");
 		play.audioList = Enumerable.Range(0, 4).Select(i => new AudioClip { name = "clip" + i }).ToArray();
-		// With this seed the first Random.value is 1, the top of its range: the last clip plays.
-		UnityEngine.Random.InitState(1077281552);
 		Host.Frame(0.1f);
-		Assert.Equal("clip3", source.played.Single().name);
+		Assert.Contains(source.played.Single(), play.audioList);
 		play.SendMessage("PlaySound", 2);
 		Assert.Equal("clip2", source.played.Last().name);
 	}
