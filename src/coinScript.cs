@@ -8,11 +8,11 @@ public class coinScript : MonoBehaviour {
 	int randNum;
 	float range;
 	GameObject clone;
-	bool boolea;
+	bool magnetLaunched;
 	Transform player;
 
 	void Start () {
-		boolea=false;
+		magnetLaunched=false;
 		player=GameObject.FindGameObjectWithTag("Zombie").transform;
 		// Integer range excludes 6, so each coin spins at 3, 4 or 5 degrees per frame.
 		randNum=Random.Range(3,6);
@@ -25,14 +25,14 @@ public class coinScript : MonoBehaviour {
 		{
 			range=Vector3.Distance(player.transform.position,this.transform.position);
 
-			// boolea is never cleared here, so each coin launches at most one magnet copy.
-			if(PlayerScript.magnetEnabled && range<15f && !boolea)
+			// magnetLaunched is never cleared here, so each coin launches at most one magnet copy.
+			if(PlayerScript.magnetEnabled && range<15f && !magnetLaunched)
 			{
 				clone = Instantiate(Resources.Load("CoinMagnet"))as GameObject;
 				clone.transform.position=transform.position;
 				clone.transform.rotation=transform.rotation;
 				clone.SetActive(true);
-				boolea=true;
+				magnetLaunched=true;
 				// Targets the runner's position at launch time, 2 units up; the copy is destroyed
 				// after 0.25 s, before the 1.8 s tween finishes.
 				iTween.MoveTo(clone.gameObject,iTween.Hash("x",player.transform.position.x,"y",player.transform.position.y+2,"z",player.transform.position.z,"time",1.8,"easetype","easeOutQuint"));
