@@ -274,9 +274,7 @@ public class RCGGameController : MonoBehaviour
             if (Random.value < lanesList[createLaneIndex].itemChance)
             {
                 var thisItem = (Transform)Instantiate(objectDropList[Mathf.FloorToInt(Random.Range(0, objectDropList.Length))]);
-                Vector3 itemPosition;
-                itemPosition = new Vector3();
-                itemPosition = thisLane.position;
+                Vector3 itemPosition = thisLane.position;
                 // The int overload of Random.Range excludes its maximum, so with the default
                 // offset of 4 the item lands on a whole z from -4 to 3.
                 itemPosition.z += Mathf.Round(Random.Range(-objectDropOffset, objectDropOffset));

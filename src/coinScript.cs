@@ -63,7 +63,7 @@ public class coinScript : MonoBehaviour {
 
 	void addingCoinTexture()
 	{
-		GUITexture coin =Instantiate(Resources.Load("coinTextu")) as GUITexture;
+		Instantiate(Resources.Load("coinTextu"));
 		SmooothCamera.mee.increasingCoins();
 	}
 
