@@ -267,17 +267,17 @@ public class RCGGameController : MonoBehaviour
             // weighted pick. With chances 3 and 1 the list has 4 entries and the first lane comes
             // up 3 times in 4. At least one lane needs a positive laneChance, or there is nothing
             // to index.
-            int createLaneIndex = Mathf.FloorToInt(Random.Range(0, lanesList.Length));
+            int createLaneIndex = Random.Range(0, lanesList.Length);
             var thisLane = (Transform)Instantiate(lanesList[createLaneIndex].laneObject, new Vector3(nextLanePosition, 0, 0), Quaternion.identity);
             
             // chance to create an item in this lane
             if (Random.value < lanesList[createLaneIndex].itemChance)
             {
-                var thisItem = (Transform)Instantiate(objectDropList[Mathf.FloorToInt(Random.Range(0, objectDropList.Length))]);
+                var thisItem = (Transform)Instantiate(objectDropList[Random.Range(0, objectDropList.Length)]);
                 Vector3 itemPosition = thisLane.position;
                 // The int overload of Random.Range excludes its maximum, so with the default
                 // offset of 4 the item lands on a whole z from -4 to 3.
-                itemPosition.z += Mathf.Round(Random.Range(-objectDropOffset, objectDropOffset));
+                itemPosition.z += Random.Range(-objectDropOffset, objectDropOffset);
                 thisItem.position = itemPosition;
             }
             nextLanePosition += lanesList[createLaneIndex].laneWidth;

@@ -12,7 +12,7 @@ namespace RoadCrossing
 		{
 			// Integer Range excludes its max, giving 0 to Length - 1. Every child renderer gets
 			// this one color.
-			var randomIndex = Mathf.FloorToInt(Random.Range(0, colorList.Length));
+			var randomIndex = Random.Range(0, colorList.Length);
 			
 			var renderList  = GetComponentsInChildren<Renderer>();
 
